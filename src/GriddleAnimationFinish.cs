@@ -155,6 +155,6 @@ public class GriddleAnimationFinish : MonoBehaviour {
 	}
 	public void fColorCell(int i,int j)
 	{
-
+		Griddle.gate.cellsScript[i,j].paintCell.color = Griddle.gate.coloredCells[i,j];
 	}
 }

@@ -33,6 +33,8 @@ public class GriddleNumberAnimation : MonoBehaviour {
 		// Calls are ignored while the cell's anim image is enabled.
 		if(animImage[index][x][y].enabled)		
 			return;				
+		animImage[index][x][y].enabled = true;
+		StartCoroutine(fFade(index,x,y));
 		if(isDone)
 		{						
 			numberText[index][x][y].color = done;
@@ -94,6 +96,9 @@ public class GriddleNumberAnimation : MonoBehaviour {
 			{
 				if(numberText[index][i][j]!=null)
 				{
+					// A number already shown as done keeps its colour.
+					if(numberText[index][i][j].color != done)
+						numberText[index][i][j].color = i == x ? selected : normal;
 				}
 			}
 		}

@@ -16,6 +16,7 @@ public class LifeController : MonoBehaviour {
     void Start()
     {
         lifesObject.gameObject.SetActive(false);
+        InvokeRepeating("fUpdateLifes", 0, UPDATE_TIMEOUT);
     }
     
     
@@ -54,7 +55,11 @@ public class LifeController : MonoBehaviour {
     }
     public void fDecrementLife()
     {
-        
+        LVL.gate.Lifes--;
+        fSetTimeOfNewLife();
+        fShowLifes();
+        ProfilerSaver.fSaveShop();
+        ProfilerSaver.fSaveFile();
     }
     private void fSetTimeOfNewLife()
     {

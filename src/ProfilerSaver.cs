@@ -76,10 +76,8 @@ public class ProfilerSaver : ProfilerData
     {
         XmlElement options = ProfilerSystems.fGetNodeOfSelectProfile()[ProfilerConstants.settings_NodeName];
 
-        // The sound attribute gets MusicVolume and the music attribute gets SoundVolume; the
-        // loader has to use the same pairing.
-        options.SetAttribute(ProfilerConstants.settings_Sound_AttributeName, Options.MusicVolume + string.Empty);
-        options.SetAttribute(ProfilerConstants.settings_Music_AttributeName, Options.SoundVolume + string.Empty);
+        options.SetAttribute(ProfilerConstants.settings_Sound_AttributeName, Options.SoundVolume + string.Empty);
+        options.SetAttribute(ProfilerConstants.settings_Music_AttributeName, Options.MusicVolume + string.Empty);
         options.SetAttribute(ProfilerConstants.settings_Screen_AttributeName, Options.FullScreen + string.Empty);
         options.SetAttribute(ProfilerConstants.settings_Cursor_AttributeName, Options.GameCursor + string.Empty);
         options.SetAttribute(ProfilerConstants.settings_ClodSaveEnabled_AttributeName, Options.CloudSave + string.Empty);

@@ -31,6 +31,7 @@ using UnityEngine;
  
  	private int amoutCoins, amoutHints, amoutBooster;	// Количество купленных монет, подсказок, бустеров
  	
+ 	public string connectionURL = "http://www.google.com";	// Адрес проверки интернета
  	public IBuy subscribedScript;					// Подписанный метод сюда
  	// Идентификаторы товаров
  	string[] purchaseId = new string[] { "com.solderex.fairytalegriddlersredridinghoodsecret.freemium.googleplay.money_1", "com.solderex.fairytalegriddlersredridinghoodsecret.freemium.googleplay.money_2", "com.solderex.fairytalegriddlersredridinghoodsecret.freemium.googleplay.money_3.1", "com.solderex.fairytalegriddlersredridinghoodsecret.freemium.googleplay.money_4", "com.solderex.fairytalegriddlersredridinghoodsecret.freemium.googleplay.money_5", "com.solderex.fairytalegriddlersredridinghoodsecret.freemium.googleplay.money_6" };
@@ -214,9 +215,22 @@ using UnityEngine;
  		ThankYou.SetActive(true);
  	}
  
+ 	// Покупка монет через магазин приложений: s 0-16 это purchaseId, затем purchaseIdAction, затем purchaseIdOffer
  	void fBuyMoney(int s)
  	{
- 
+ 		if (!InternetController.fCheckConnection(connectionURL))
+ 		{
+ 			fShowNoInternet(true);
+ 			return;
+ 		}
+ 		string id = s < purchaseId.Length ? purchaseId[s]
+ 			: s < purchaseId.Length + purchaseIdAction.Length ? purchaseIdAction[s - purchaseId.Length]
+ 			: purchaseIdOffer[s - purchaseId.Length - purchaseIdAction.Length];
+ 		if (Store.fBuy(id))
+ 		{
+ 			LVL.gate.Money += shopItems[lastID]._amount;
+ 			fBuyed();
+ 		}
  	}
  
  	// Загрузка магазина

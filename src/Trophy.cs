@@ -1,0 +1,5 @@
+[System.Serializable]
+public class Trophy {
+	public int amount;
+	public bool showed;
+}
