@@ -11,6 +11,10 @@ public class ProfilerData {
 	protected static string selectProfile, path;
 	static ProfilerData()
 	{
+		fLoad();
+	}
+	static void fLoad()
+	{
 		path = Application.persistentDataPath + "/Profiles/";
 		headerDoc = new XmlDocument();
 		if (File.Exists(fGetSavePath(ProfilerConstants.fileName)))

@@ -13,7 +13,9 @@ public class Value {
 	{
 		float d = fDistance(current, target);
 		float step = speed * Time.fixedDeltaTime;
-		if (!(d > step))
+		// The tolerance lands the last step that float rounding would leave a hair short, so a move of time
+		// seconds ends after time / fixedDeltaTime steps.
+		if (!(d > step * 1.001f))
 			return target;
 		float k = step / d;
 		return new Color(current.r + (target.r - current.r) * k, current.g + (target.g - current.g) * k,

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -44,8 +45,14 @@ static class Scene
 			l.Dialogues = new bool[2];
 			inspector?.Invoke(l);
 		});
-		typeof(ProfilerData).TypeInitializer.Invoke(null, null);
+		LoadProfiles();
 		return lvl;
+	}
+
+	/// <summary>Loads the profiles anew from Application.persistentDataPath, as a new start of the game would.</summary>
+	public static void LoadProfiles()
+	{
+		typeof(ProfilerData).GetMethod("fLoad", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 	}
 
 	public static string SavePath(string name)
