@@ -28,6 +28,17 @@ namespace UnityEngine
 			for (int n = (int)System.Math.Round(seconds / Time.fixedDeltaTime); n > 0; n--) fStep();
 		}
 
+		/// <summary>Loads a component as a scene holds it: its inspector values are set before Awake and OnEnable.</summary>
+		public static T Load<T>(System.Action<T> inspector = null) where T : MonoBehaviour, new()
+		{
+			var go = new GameObject(typeof(T).Name);
+			go.SetActive(false);
+			T c = go.AddComponent<T>();
+			inspector?.Invoke(c);
+			go.SetActive(true);
+			return c;
+		}
+
 		/// <summary>Forgets every behaviour and timer, as a new scene load would.</summary>
 		public static void Reset()
 		{

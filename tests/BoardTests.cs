@@ -12,7 +12,7 @@ public class BoardTests
 		GriddleAnimation ga = Scene.Board(2);
 		var pauseLock = new GameObject("lock");
 		pauseLock.SetActive(false);
-		var start = Scene.Add<GriddleAnimationStart>(s => { s.GA = ga; s.pauseLockButton = pauseLock; });
+		var start = Engine.Load<GriddleAnimationStart>(s => { s.GA = ga; s.pauseLockButton = pauseLock; });
 		Engine.Run(0.02f);
 		Assert.True(pauseLock.activeSelf);
 		Assert.Equal(-294f, ga.panels[0].anchoredPosition.x, 3);
@@ -30,7 +30,7 @@ public class BoardTests
 		Assert.False(start.enabled);
 
 		ga = Scene.Board(0);
-		Scene.Add<GriddleAnimationStart>(s => { s.GA = ga; s.pauseLockButton = pauseLock; });
+		Engine.Load<GriddleAnimationStart>(s => { s.GA = ga; s.pauseLockButton = pauseLock; });
 		Engine.Run(0.5f);
 		Assert.Equal(white, Griddle.gate.cellsScript[0, 0].cell.color);
 	}
@@ -41,7 +41,7 @@ public class BoardTests
 		GriddleAnimation ga = Scene.Board(2);
 		var grid = new GameObject("grid");
 		grid.transform.position = new Vector3(0.2f, 1, 0);
-		var finish = Scene.Add<GriddleAnimationFinish>(f => { f.GA = ga; f.gridPanel = grid; });
+		var finish = Engine.Load<GriddleAnimationFinish>(f => { f.GA = ga; f.gridPanel = grid; });
 		Assert.False(finish.enabled);
 		finish.fColorCell(1, 2);
 		Assert.Equal(Griddle.gate.coloredCells[1, 2], Griddle.gate.cellsScript[1, 2].paintCell.color);
@@ -72,7 +72,7 @@ public class BoardTests
 	{
 		Engine.Reset();
 		Color normal = new Color(0, 0, 0, 1), selected = new Color(0, 0, 1, 1), done = new Color(0, 1, 0, 1);
-		var gna = Scene.Add<GriddleNumberAnimation>(g =>
+		var gna = Engine.Load<GriddleNumberAnimation>(g =>
 		{
 			g.animSprite = new[] { new Sprite { name = "a" }, new Sprite { name = "b" } };
 			g.animTime = 1;

@@ -18,7 +18,7 @@ public class PlayerTests
 	public void LivesCountDownRefillAndDecrement()
 	{
 		LVL lvl = Scene.Player(l => { l.Lifes = 3; l.NewLife = DateTime.Now.AddMinutes(4).AddSeconds(30.5); });
-		var lives = Scene.Add<LifeController>(c => { c.lifes = Scene.Part<Text>(); c.time = Scene.Part<Text>(); c.lifesObject = new GameObject("lifes"); });
+		var lives = Engine.Load<LifeController>(c => { c.lifes = Scene.Part<Text>(); c.time = Scene.Part<Text>(); c.lifesObject = new GameObject("lifes"); });
 		Engine.Run(0.02f);
 		Assert.Equal("3", lives.lifes.text);
 		Assert.Equal("04:30", lives.time.text);

@@ -11,17 +11,6 @@ using Xunit;
 /// <summary>Builds scenes as Unity loads them: inspector values first, then Awake and OnEnable.</summary>
 static class Scene
 {
-	/// <summary>A component on a new object, set by the inspector, then woken.</summary>
-	public static T Add<T>(Action<T> inspector = null) where T : MonoBehaviour, new()
-	{
-		var go = new GameObject(typeof(T).Name);
-		go.SetActive(false);
-		T c = go.AddComponent<T>();
-		inspector?.Invoke(c);
-		go.SetActive(true);
-		return c;
-	}
-
 	/// <summary>A built-in component on a new object.</summary>
 	public static T Part<T>() where T : Component, new()
 	{
@@ -34,7 +23,7 @@ static class Scene
 		Engine.Reset();
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "griddlers-tests", Guid.NewGuid().ToString());
 		Directory.CreateDirectory(Application.persistentDataPath + "/Profiles");
-		LVL lvl = Add<LVL>(l =>
+		LVL lvl = Engine.Load<LVL>(l =>
 		{
 			l.PackCount = 2;
 			l.LevelsInPack = 3;
@@ -65,7 +54,7 @@ static class Scene
 	{
 		Player();
 		var red = new Color(1, 0, 0, 1);
-		Griddle griddle = Add<Griddle>(g =>
+		Griddle griddle = Engine.Load<Griddle>(g =>
 		{
 			g.girdSize = new[] { 2, 3 };
 			g.cellsScript = new Cell[2, 3];
@@ -75,7 +64,7 @@ static class Scene
 		for (int i = 0; i < 2; i++)
 			for (int j = 0; j < 3; j++)
 			{
-				griddle.cellsScript[i, j] = Add<Cell>(c =>
+				griddle.cellsScript[i, j] = Engine.Load<Cell>(c =>
 				{
 					c.cell = Part<SpriteRenderer>();
 					c.paintCell = Part<SpriteRenderer>();
@@ -83,7 +72,7 @@ static class Scene
 				});
 				griddle.coloredCells[i, j] = new Color(i, j / 2f, 0, 1);
 			}
-		GriddleAnimation ga = Add<GriddleAnimation>(a =>
+		GriddleAnimation ga = Engine.Load<GriddleAnimation>(a =>
 		{
 			a.startAnimationTime = 1;
 			a.finishAnimationTime = 1;

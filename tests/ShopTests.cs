@@ -45,8 +45,8 @@ public class ShopTests
 	{
 		Scene.Player(l => l.Money = money);
 		Status.isMobile = false;
-		Scene.Add<Booster>();
-		Scene.Add<AudioManager>(a => { a.source = Scene.Part<AudioSource>(); a.clips = new[] { new AudioClip { name = "items" } }; });
+		Engine.Load<Booster>();
+		Engine.Load<AudioManager>(a => { a.source = Scene.Part<AudioSource>(); a.clips = new[] { new AudioClip { name = "items" } }; });
 		var items = new ShopItem[10];
 		for (int i = 0; i < items.Length; i++)
 		{
@@ -57,10 +57,10 @@ public class ShopTests
 			items[i].className = i < 5 ? "Hints" : i < 9 ? "Booster" : "Money";
 		}
 		items[9]._amount = 5000;
-		var shop = Scene.Add<ShopController>(s =>
+		var shop = Engine.Load<ShopController>(s =>
 		{
 			s.shopItems = items;
-			s.PS = Scene.Add<PageScroll>(p => { p.objToMove = Scene.Part<RectTransform>(); p.Min = -100; });
+			s.PS = Engine.Load<PageScroll>(p => { p.objToMove = Scene.Part<RectTransform>(); p.Min = -100; });
 			s.moneyText = new[] { Scene.Part<Text>() };
 			s.animations = new Animator[items.Length];
 			for (int i = 0; i < items.Length; i++) s.animations[i] = Scene.Part<Animator>();
@@ -151,13 +151,13 @@ public class ShopTests
 	public void ShopButtonsFadeOnPcAndShowOneOnMobile()
 	{
 		ShopController shop = Shop(1000);
-		var engine = Scene.Add<Shop_ButtonEngine>(e => e.SC = shop);
+		var engine = Engine.Load<Shop_ButtonEngine>(e => e.SC = shop);
 		var buttons = new Shop_Button[2];
-		var controller = Scene.Add<Shop_ButtonController>(c => c.SB = buttons);
+		var controller = Engine.Load<Shop_ButtonController>(c => c.SB = buttons);
 		for (int i = 0; i < 2; i++)
 		{
 			Item item = (Item)i;
-			buttons[i] = Scene.Add<Shop_Button>(b => { b.buttonImage = Scene.Part<Image>(); b.CG = Scene.Part<CanvasGroup>(); b.CG.alpha = 0; b.SBE = engine; b.SBC = controller; b.item = item; });
+			buttons[i] = Engine.Load<Shop_Button>(b => { b.buttonImage = Scene.Part<Image>(); b.CG = Scene.Part<CanvasGroup>(); b.CG.alpha = 0; b.SBE = engine; b.SBC = controller; b.item = item; });
 		}
 		buttons[0].OnPointerEnter(null);
 		Assert.True(buttons[0].CG.interactable);

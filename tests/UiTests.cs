@@ -10,8 +10,8 @@ public class UiTests
 	{
 		Engine.Reset();
 		Status.language = language;
-		var state = Scene.Add<GUI_ButtonState>(s => { s.buttonImage = Scene.Part<Image>(); s.normal = new Sprite { name = "old" }; });
-		Scene.Add<GUI_ButtonState_Localizator>(l =>
+		var state = Engine.Load<GUI_ButtonState>(s => { s.buttonImage = Scene.Part<Image>(); s.normal = new Sprite { name = "old" }; });
+		Engine.Load<GUI_ButtonState_Localizator>(l =>
 		{
 			l.GUIB = state;
 			for (int i = 0; i < 4; i++)
@@ -41,7 +41,7 @@ public class UiTests
 	public void LabelTakesTheHoverColours()
 	{
 		Engine.Reset();
-		var label = Scene.Add<GUI_ButtonText>(b => { b.text = Scene.Part<Text>(); b.enter = black; b.exit = white; });
+		var label = Engine.Load<GUI_ButtonText>(b => { b.text = Scene.Part<Text>(); b.enter = black; b.exit = white; });
 		label.OnPointerEnter(null);
 		Assert.Equal(black, label.text.color);
 		label.OnPointerExit(null);
@@ -53,20 +53,20 @@ public class UiTests
 	{
 		Engine.Reset();
 		Screen.width = 2732;
-		var page = Scene.Add<PageScroll>(p => { p.objToMove = Scene.Part<RectTransform>(); p.Min = -1000; p.Max = 0; });
-		Input.mousePosition = new Vector3(2000, 300, 0);
-		Input.mouseHeld = true;
-		Engine.Run(0.02f);
-		Input.mousePosition = new Vector3(1000, 300, 0);
-		Engine.Run(0.02f);
+		var page = Engine.Load<PageScroll>(p => { p.objToMove = Scene.Part<RectTransform>(); p.Min = -1000; p.Max = 0; });
+		Drag(2000, 1000);
 		Assert.Equal(-500f, page.objToMove.anchoredPosition.x, 3);
-		Input.mouseHeld = false;
-		Engine.Run(0.02f);
+		Drag(2000, 0);
+		Assert.Equal(-1000f, page.objToMove.anchoredPosition.x, 3);
+	}
+
+	static void Drag(float from, float to)
+	{
+		Input.mousePosition = new Vector3(from, 300, 0);
 		Input.mouseHeld = true;
 		Engine.Run(0.02f);
-		Input.mousePosition = new Vector3(0, 300, 0);
+		Input.mousePosition = new Vector3(to, 300, 0);
 		Engine.Run(0.02f);
-		Assert.Equal(-1000f, page.objToMove.anchoredPosition.x, 3);
 		Input.mouseHeld = false;
 		Engine.Run(0.02f);
 	}
@@ -86,13 +86,13 @@ public class UiTests
 	public void DimmingMultipliesTheCapturedColours()
 	{
 		Engine.Reset();
-		var shadow = Scene.Add<Shadow>(s => s.timeout = 0.1f);
+		var shadow = Engine.Load<Shadow>(s => s.timeout = 0.1f);
 		var image = new GameObject("image").AddComponent<Image>();
 		image.transform.SetParent(shadow.transform);
 		image.gameObject.SetActive(false);
 		image.color = new Color(1, 0.5f, 1, 0.5f);
 		Engine.Run(0.1f);
-		var dimmer = Scene.Add<ShadowController>(s => s.shadows = new[] { shadow });
+		var dimmer = Engine.Load<ShadowController>(s => s.shadows = new[] { shadow });
 		dimmer.fSetShadowOf(0.5f);
 		dimmer.fSetShadowOf(0.5f);
 		Assert.Equal(new Color(0.5f, 0.25f, 0.5f, 0.5f), image.color);
@@ -104,8 +104,8 @@ public class UiTests
 	public void FadesReachTheirColourThenStop()
 	{
 		Engine.Reset();
-		var fade = Scene.Add<UIShowHide>(f => { f.image = Scene.Part<Image>(); f.show = white; f.hide = clear; f.time = 0.5f; f.runOnStart = true; });
-		var text = Scene.Add<UITextShowHide>(f => { f.text = new[] { Scene.Part<Text>() }; f.text[0].color = white; f.show = white; f.hide = clear; f.time = 0.5f; });
+		var fade = Engine.Load<UIShowHide>(f => { f.image = Scene.Part<Image>(); f.show = white; f.hide = clear; f.time = 0.5f; f.runOnStart = true; });
+		var text = Engine.Load<UITextShowHide>(f => { f.text = new[] { Scene.Part<Text>() }; f.text[0].color = white; f.show = white; f.hide = clear; f.time = 0.5f; });
 		Assert.False(text.enabled);
 		text.fHide();
 		Engine.Run(0.24f);
@@ -122,7 +122,7 @@ public class UiTests
 	public void WindowPausesWhileOpen()
 	{
 		Engine.Reset();
-		var window = Scene.Add<Window>();
+		var window = Engine.Load<Window>();
 		Assert.True(Status.OnPause);
 		window.gameObject.SetActive(false);
 		Assert.False(Status.OnPause);
