@@ -17,7 +17,7 @@ public class PlayerTests
 	[Fact]
 	public void LivesCountDownRefillAndDecrement()
 	{
-		LVL lvl = Scene.Player(l => { l.Lifes = 3; l.NewLife = DateTime.Now.AddMinutes(4).AddSeconds(30.5); });
+		LVL lvl = Scene.Player(l => { l.Lifes = 3; l.NewLife = DateTime.Now.AddMinutes(4).AddSeconds(30.9); });
 		var lives = Engine.Load<LifeController>(c => { c.lifes = Scene.Part<Text>(); c.time = Scene.Part<Text>(); c.lifesObject = new GameObject("lifes"); });
 		Engine.Run(0.02f);
 		Assert.Equal("3", lives.lifes.text);
