@@ -13,7 +13,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj)
 		{
 			if (obj is GameObject go) go.fDestroy();
-			else if (obj is Component c) c.fDestroy();
 		}
 
 		public override string ToString() { return name; }

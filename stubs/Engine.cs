@@ -20,7 +20,7 @@ namespace UnityEngine
 			public float repeat;
 		}
 
-		public static double time { get { return steps * (double)Time.fixedDeltaTime; } }
+		static double time { get { return steps * (double)Time.fixedDeltaTime; } }
 
 		/// <summary>Advances simulated time by the given seconds, one fixed step at a time.</summary>
 		public static void Run(float seconds)
