@@ -46,7 +46,7 @@ namespace UnityEngine
 				if (this is MonoBehaviour m && m.awake && gameObject.activeInHierarchy) m.fCall(value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled { get { return _enabled && gameObject.activeInHierarchy; } }
+		internal bool isActiveAndEnabled { get { return _enabled && gameObject.activeInHierarchy; } }
 	}
 
 	/// <summary>The engine calls Awake, OnEnable, Start, FixedUpdate, Update, OnDisable and OnDestroy by name.</summary>
