@@ -72,7 +72,7 @@ public class GriddleAnimationFinish : MonoBehaviour {
 			{											
 				Griddle.gate.cellsScript[i,j].fFinish();												
 				var c = Griddle.gate.coloredCells[i,j];
-				Griddle.gate.cellsScript[i,j].paintCell.color = new Color(c.r,c.g,c.b, 255);
+				Griddle.gate.cellsScript[i,j].paintCell.color = new Color(c.r,c.g,c.b, 1);
 				vCell2[i,j] = new ValueOfColor(Griddle.gate.cellsScript[i,j].paintCell.color, c, GA.finishColorAnimationTime);
 			}
 		}

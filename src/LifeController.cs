@@ -31,8 +31,8 @@ public class LifeController : MonoBehaviour {
         if (LVL.gate.Lifes < LVL.gate.LifesMax)
         {
             // The TimeSpan prints as "hh:mm:ss.fffffff". Dropping 3 characters and keeping 5
-            // leaves "mm:ss", so "00:04:37.1234567" becomes "04:37".
-            s = "" + (LVL.gate.NewLife - DateTime.Now);
+            // leaves "mm:ss", so "00:04:37.1234567" becomes "04:37". A passed deadline shows "00:00".
+            s = "" + (LVL.gate.NewLife > DateTime.Now ? LVL.gate.NewLife - DateTime.Now : TimeSpan.Zero);
             s = s.Remove(0, HOURS_REMOVE_INDEX);
             time.text = s.Remove(MILISECONDS_REMOVE_INDEX);
         }

@@ -57,6 +57,7 @@ public class Shop_Button : MonoBehaviour, IPointerUpHandler, IPointerEnterHandle
 			CG.blocksRaycasts = false;
 			// An inactive button is hidden straight away, with no fade.
 			CG.alpha = 0;
+			target = 0;
 			buttonImage.sprite = normalImage;
 			if (disableImage != null) buttonImage.sprite = disableImage;
 		}
