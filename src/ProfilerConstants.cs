@@ -27,7 +27,7 @@ public static class ProfilerConstants {
 	public const string settings_ClodSaveEnabled_AttributeName = "cloudSave";
 	public const string vote_AttributeName = "voted";
 	public const string enter_AttributeName = "enter";
-	public const string arfas_AttributeName = "dialogObjects";
+	public const string dialogObjects_AttributeName = "dialogObjects";
 
 	public const string minigame_NodeName = "minigame";
 	public const string minigame_AttributeName = "game";

@@ -92,7 +92,7 @@ public class ProfilerSaver : ProfilerData
         options.SetAttribute(ProfilerConstants.vote_AttributeName, LVL.gate.voted.ToString() + string.Empty);
         options.SetAttribute(ProfilerConstants.enter_AttributeName, LVL.gate.enter.ToString() + string.Empty);
 
-        options.SetAttribute(ProfilerConstants.arfas_AttributeName, LVL.gate.dialogObjectsCount.ToString() + string.Empty);
+        options.SetAttribute(ProfilerConstants.dialogObjects_AttributeName, LVL.gate.dialogObjectsCount.ToString() + string.Empty);
     }
 
     // Сохранение Мини игра
