@@ -107,7 +107,7 @@ public class GriddleAnimationFinish : MonoBehaviour {
 	void fFinishNumbers()
 	{
 		for (int i = 0; i < GA.griddleNumbers.Count ; ++i)
-		GA.griddleNumbers[i].color =  (Color32)vNumbers.fMoveTowards((Color)GA.griddleNumbers[i].color);		
+		GA.griddleNumbers[i].color =  (Color32)vNumbers.fMoveTowards(GA.griddleNumbers[i].color);		
 	}
 	void fStartFinishCell()
 	{

@@ -55,9 +55,9 @@ public class GriddleAnimationStart : MonoBehaviour {
 		for (int i = 0; i < GA.griddleNumbers.Count ; ++i)
 		{
 			// Each number fades from its own colour at alpha 0 back to its original colour.
-			var c = (Color)GA.griddleNumbers[i].color;
+			var c = GA.griddleNumbers[i].color;
 			c = new Color(c.r,c.g,c.b, 0);
-			vNumbers[i] = new ValueOfColor(c, (Color)GA.griddleNumbers[i].color, GA.startAnimationTime);
+			vNumbers[i] = new ValueOfColor(c, GA.griddleNumbers[i].color, GA.startAnimationTime);
 			GA.griddleNumbers[i].color = c;
 		}
 	}
@@ -97,7 +97,7 @@ public class GriddleAnimationStart : MonoBehaviour {
 	void fStartNumbers()
 	{		
 		for (int i = 0; i < GA.griddleNumbers.Count ; ++i)
-		GA.griddleNumbers[i].color =  (Color32)vNumbers[i].fMoveTowards((Color)GA.griddleNumbers[i].color);		
+		GA.griddleNumbers[i].color =  (Color32)vNumbers[i].fMoveTowards(GA.griddleNumbers[i].color);		
 	}
 	void fStartCell()
 	{

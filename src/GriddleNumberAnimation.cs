@@ -55,7 +55,7 @@ public class GriddleNumberAnimation : MonoBehaviour {
 				{
 					for (int k = 0; k < numberText[i][j].Length ; ++k)
 				{
-					if(numberText[i][j][k] != null && numberText[i][j][k].text==System.Convert.ToString(0))							
+					if(numberText[i][j][k] != null && numberText[i][j][k].text=="0")							
 						numberText[i][j][k].color = done;
 				}
 				}

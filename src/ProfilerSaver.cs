@@ -144,8 +144,7 @@ public class ProfilerSaver : ProfilerData
     // Сохранения Бустера
     public static void fSaveBooster()
     {
-        XmlNode parentNode = ProfilerSystems.fGetNodeOfSelectProfile()[ProfilerConstants.levels_NodeName];
-        XmlElement level = (XmlElement)parentNode;
+        XmlElement level = ProfilerSystems.fGetNodeOfSelectProfile()[ProfilerConstants.levels_NodeName];
 
         // Время бесплатного бустера
         level.SetAttribute(ProfilerConstants.levels_FreeBosster_Time_AttributeName, LVL.gate.LastBoosterTime.ToString() + string.Empty);
@@ -158,8 +157,8 @@ public class ProfilerSaver : ProfilerData
     // Сохранение Уровней
     public static void fSaveLevels()
     {
-        XmlNode parentNode = ProfilerSystems.fGetNodeOfSelectProfile()[ProfilerConstants.levels_NodeName];
-        XmlElement level = (XmlElement)parentNode;
+        XmlElement parentNode = ProfilerSystems.fGetNodeOfSelectProfile()[ProfilerConstants.levels_NodeName];
+        XmlElement level = parentNode;
 
         // Сохранение выборов
         level.SetAttribute(ProfilerConstants.levels_levelSelect, LVL.gate.LevelSelect + string.Empty);
@@ -175,8 +174,8 @@ public class ProfilerSaver : ProfilerData
             for (int j = 0; j < LVL.gate.LevelsInPack; j++)
             {
                 // Each level keeps its own child element, found by pack and level header; the
-                // element must exist or the cast gives null.
-                level = (XmlElement)parentNode[ProfilerConstants.levels_packHeader + i + ProfilerConstants.levels_levelHeader + j];
+                // element must exist or the lookup gives null.
+                level = parentNode[ProfilerConstants.levels_packHeader + i + ProfilerConstants.levels_levelHeader + j];
 
                 level.SetAttribute(ProfilerConstants.levels_Buy_AttributeName, Encrypter.fEncrypt(LVL.gate.LevelBuyed[i, j] + string.Empty));	// Куплен
                 level.SetAttribute(ProfilerConstants.levels_Status_AttributeName, Encrypter.fEncrypt(LVL.gate.LevelOpen[i, j] + string.Empty));	// Открыт
